@@ -28,3 +28,9 @@ public class GameData
         carData[0].unlocked = true;
     }
 }
+
+[System.Serializable]
+public class CarData
+{
+    public bool unlocked;
+}

@@ -151,3 +151,14 @@ public class GamePlay : MonoBehaviour
 
     }
 }
+
+/// <summary>
+/// One playable level: the objects that GamePlay activates, its time and its passengers.
+/// </summary>
+[System.Serializable]
+public class Levels
+{
+    public GameObject Levelsdata;
+    public float Time;
+    public GameObject[] Passengers;
+}
