@@ -30,9 +30,9 @@ public class AnimalController : MonoBehaviour {
 
     public void BoardAnimals()
     {
-        // Loading ends once count equals the "Level" value. The doors close, the engine starts
+        // Loading ends once count equals the chosen level. The doors close, the engine starts
         // Signals, and the driving controls replace the joystick.
-        if (PlayerPrefs.GetInt("Level") == count)
+        if (LevelSelection.instance.CurrentLevel == count)
         {
             for (int i = 0; i < 3; i++)
             {
@@ -73,7 +73,7 @@ public class AnimalController : MonoBehaviour {
             // nine animals.
             if (count == 9)
             {
-                if (PlayerPrefs.GetInt("Level") == 10)
+                if (LevelSelection.instance.CurrentLevel == 10)
                 {
                     count = count + 1;
                 }
@@ -83,25 +83,26 @@ public class AnimalController : MonoBehaviour {
 
     public void UnLoadAnimals()
     {
-        // A count of zero means every animal has been unloaded, and the result is stored in
-        // "GameOver" before the scene changes.
+        // A count of zero means every animal has been unloaded, and GameOver is flagged with the
+        // level done before the scene changes. The last animal aboard is at AnimalLoaded - 1.
         if (count == 0)
         {
             PlayerPrefs.SetString("GameOver", "LevelComplete");
-            Application.LoadLevel("Game Over");
+            GameOver.leveldone = true;
+            Application.LoadLevel("GameOver");
         }
         else
         {
             print(count);
-            Animals[PlayerPrefs.GetInt("AnimalLoaded")].GetComponent<AnimalAnimationController>().enabled = true;
+            Animals[PlayerPrefs.GetInt("AnimalLoaded") - 1].GetComponent<AnimalAnimationController>().enabled = true;
             // The animal is moved back under "Animals" so it no longer rides with the cage.
             // Physics and its collider are switched back on for the walk to endPoint.
-            Animals[PlayerPrefs.GetInt("AnimalLoaded")].transform.parent = GameObject.Find("Animals").transform;
-            Animals[PlayerPrefs.GetInt("AnimalLoaded")].GetComponent<Rigidbody>().isKinematic = false;
-            Animals[PlayerPrefs.GetInt("AnimalLoaded")].GetComponent<Rigidbody>().interpolation = RigidbodyInterpolation.Interpolate;
-            Animals[PlayerPrefs.GetInt("AnimalLoaded")].GetComponent<BoxCollider>().enabled = true;
-            cameraTarget[PlayerPrefs.GetInt("AnimalLoaded")].SetActive(true);
-            Arrows[PlayerPrefs.GetInt("AnimalLoaded")].SetActive(true);
+            Animals[PlayerPrefs.GetInt("AnimalLoaded") - 1].transform.parent = GameObject.Find("Animals").transform;
+            Animals[PlayerPrefs.GetInt("AnimalLoaded") - 1].GetComponent<Rigidbody>().isKinematic = false;
+            Animals[PlayerPrefs.GetInt("AnimalLoaded") - 1].GetComponent<Rigidbody>().interpolation = RigidbodyInterpolation.Interpolate;
+            Animals[PlayerPrefs.GetInt("AnimalLoaded") - 1].GetComponent<BoxCollider>().enabled = true;
+            cameraTarget[PlayerPrefs.GetInt("AnimalLoaded") - 1].SetActive(true);
+            Arrows[PlayerPrefs.GetInt("AnimalLoaded") - 1].SetActive(true);
             endTarget[endCount].SetActive(true);
 
             for (int i = 0; i < 3; i++)

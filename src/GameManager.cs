@@ -28,12 +28,14 @@ public class GameManager : MonoBehaviour
         // The train's parent is moved, not the train itself.
         Train.transform.parent.position = trainDroppingPoints[0].position;
         Train.transform.parent.rotation = trainDroppingPoints[0].rotation;
+        StartCoroutine("DeactiveHelp");
     }
 
     public void LevelComplete()
     {
         PlayerPrefs.SetString("GameOver", "LevelComplete");
-        SceneManager.LoadScene("Game Over");
+        GameOver.leveldone = true;
+        SceneManager.LoadScene("GameOver");
     }
 
     IEnumerator DeactiveHelp()

@@ -214,7 +214,7 @@ public class HudCamera : MonoBehaviour
     {
         Time.timeScale = 1;
         loading.SetActive(true);
-        Application.LoadLevel("Main Menu");
+        Application.LoadLevel("MainMenu");
     }
 
     public void Restart()

@@ -146,6 +146,6 @@ public class VehicleSelection : MonoBehaviour {
 
     public void Back()
     {
-        SceneManager.LoadScene("Mainmenu");
+        SceneManager.LoadScene("MainMenu");
     }
 }
