@@ -91,16 +91,16 @@ public static class Commands
         foreach (GameObject o in Engine.Objects.Where(o => o.activeInHierarchy))
         {
             var shown = new List<string>();
-            if (o.GetComponent<Text>() != null)
-                shown.Add("\"" + o.GetComponent<Text>().text + "\"");
-            if (o.GetComponent<Button>() != null)
-                shown.Add((o.GetComponent<Button>().interactable ? "button " : "locked button ") + o.GetComponent<Button>().image.overrideSprite?.name);
-            if (o.GetComponent<Slider>() != null)
-                shown.Add("slider " + o.GetComponent<Slider>().value);
-            if (o.GetComponent<Animator>() != null)
-                shown.Add("walk " + o.GetComponent<Animator>().GetBool("walk"));
-            if (o.GetComponent<Animation>()?.clip != null)
-                shown.Add("played " + o.GetComponent<Animation>().clip);
+            if (o.GetComponent<Text>() is Text text)
+                shown.Add("\"" + text.text + "\"");
+            if (o.GetComponent<Button>() is Button button)
+                shown.Add((button.interactable ? "button" : "locked button") + (button.image.overrideSprite ? " " + button.image.overrideSprite.name : ""));
+            if (o.GetComponent<Slider>() is Slider slider)
+                shown.Add("slider " + slider.value);
+            if (o.GetComponent<Animator>() is Animator animator)
+                shown.Add("walk " + animator.GetBool("walk"));
+            if (o.GetComponent<Animation>()?.clip is string clip)
+                shown.Add("played " + clip);
             if (o.GetComponent<waypoints>() != null || o.GetComponent<Rigidbody>() != null || o.GetComponent<SmoothFollowCSharp>() != null || o.GetComponent<FollowTarget>() != null)
                 shown.Add("at " + o.transform.position);
             Console.WriteLine("  " + o.name + (shown.Count > 0 ? ": " + string.Join(", ", shown) : ""));

@@ -58,8 +58,8 @@ public class AnimalTests : Play
     public void TheAnimalLevelIsSetUpAndCompletes()
     {
         AnimalLevel(1);
-        Assert.Equal(On("StopPosition1").transform.position.ToString(), On("Stop").transform.position.ToString());
-        Assert.Equal(On("DroppingPoint1").transform.position.ToString(), On("TrainRoot").transform.position.ToString());
+        At("StopPosition1", "Stop");
+        At("DroppingPoint1", "TrainRoot");
         Showing("Barrier1 WayArrow1 HelpPanel1 HelpPanel2 HelpPanel3", "Barrier2 WayArrow2");
         Run("wait 4.9");
         Showing("HelpPanel1");

@@ -5,11 +5,6 @@ using Xunit;
 
 public class DrivingTests : Play
 {
-    static void At(string place, string name)
-    {
-        Assert.Equal(On(place).transform.position.ToString(), On(name).transform.position.ToString());
-    }
-
     [Fact]
     public void AnEngineFollowsItsWaypointsAtItsSpeedUntilTimeStops()
     {

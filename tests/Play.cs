@@ -52,6 +52,11 @@ public abstract class Play : IDisposable
         return GameObject.Find(name);
     }
 
+    protected static void At(string place, string name)
+    {
+        Assert.Equal(On(place).transform.position.ToString(), On(name).transform.position.ToString());
+    }
+
     protected static void Showing(string shown, string hidden = "")
     {
         foreach (string name in shown.Split(' ', StringSplitOptions.RemoveEmptyEntries))
