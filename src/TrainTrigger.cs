@@ -36,10 +36,10 @@ public class TrainTrigger : MonoBehaviour {
                     GamePlay.Instance.Passenger[i].transform.position = GamePlay.Instance.passengerPos[i].position;
                     GamePlay.Instance.Passenger[i].transform.rotation = GamePlay.Instance.passengerPos[i].rotation;
                     GamePlay.Instance.Passenger[i].GetComponent<Animator>().SetBool("walk", true);
-                    // LevelComplete runs 3 seconds later, after the passengers start walking.
-                    GamePlay.Instance.Invoke("LevelComplete", 3f);
 
                 }
+                // LevelComplete runs once, 3 seconds later, after the passengers start walking.
+                GamePlay.Instance.Invoke("LevelComplete", 3f);
             }
         }
     }
