@@ -42,8 +42,6 @@ public class FollowTarget : MonoBehaviour {
         // each frame.
         currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
 
-        Quaternion currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
-
         transform.Rotate(new Vector3(0, currentRotationAngle, 0));
               
         // LookAt sets the whole rotation, so it decides the final facing for the frame.
