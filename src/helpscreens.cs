@@ -25,7 +25,7 @@ public class helpscreens : MonoBehaviour
     {
 
         Help1.SetActive(false);
-        Help2.SetActive(true); ;
+        Help2.SetActive(true);
 
     }
 
@@ -33,14 +33,14 @@ public class helpscreens : MonoBehaviour
     {
 
         Help2.SetActive(false);
-        Help3.SetActive(true); ;
+        Help3.SetActive(true);
 
     }
 
     public void help3ok()
     {
         Help3.SetActive(false);
-        Help4.SetActive(true); ;
+        Help4.SetActive(true);
     }
     public void help4ok()
     {
