@@ -17,9 +17,9 @@ public class GameData
         // A fresh save starts with level 1 playable. LevelSelection enables this many buttons.
         levelsUnlocked = 1;
         selectedCar = 0;
-        InitializeCarNames();
+        InitializeCarData();
     }
-    public void InitializeCarNames()
+    public void InitializeCarData()
     {
         for (int i = 0; i < carData.Length; i++)
         {
